@@ -1,0 +1,7 @@
+namespace XPing
+{
+	internal class Receiver
+	{
+		public System.Net.IPEndPoint address;
+	}
+}
