@@ -18,8 +18,7 @@ namespace XPing
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                var discTool = new DiscoveryTool();
-                Application.Run(discTool);
+                Application.Run(new DiscoveryTool());
             }
 
             catch (System.Security.SecurityException)
